@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour {
+	
+	public GameObject _goGameplayHandler;
+	GameObject mgoGameplayHandler;
+
+	// Use this for initialization
+	void Start () {
+		// Caps the frame rate at 60.
+		Application.targetFrameRate = 60;
+	}
+
+	public void LoadGameplayHandler()
+	{
+		// Keeps the instance so UnloadGameplayHandler can destroy it later.
+		mgoGameplayHandler = Instantiate (_goGameplayHandler) as GameObject;
+	}
+
+	public void UnloadGameplayHandler()
+	{
+		if (mgoGameplayHandler != null) {
+			Destroy (mgoGameplayHandler);
+			mgoGameplayHandler = null;
+		}
+	}
+}
