@@ -9,6 +9,9 @@ public class GameManager : MonoBehaviour {
 	void Start () {
 		// Caps the frame rate at 60.
 		Application.targetFrameRate = 60;
+
+		// Each launch shows the instruction screen on the first Play.
+		PlayerPrefs.SetInt ("IsLaunch", 1);
 	}
 
 	public void LoadGameplayHandler()

@@ -34,7 +34,7 @@ public class MainMenu : MonoBehaviour
 		{
 			SoundHandler.Instance.PlaySelectSound();
 			Debug.Log(PlayerPrefs.GetInt("IsLaunch"));
-            // IsLaunch is only ever set back to 0 in the shown code, by the instruction screen.
+            // IsLaunch is set to 1 at each launch by GameManager and back to 0 by the instruction screen.
             if (PlayerPrefs.GetInt("IsLaunch") == 1) {
 				UIHandler.ShowScreen ("Instruction");
 			} else {

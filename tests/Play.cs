@@ -35,6 +35,58 @@ public class Play {
 		return mWriter.ToString ().Substring (iStart);
 	}
 
+	/// <summary>
+	/// Starts a run from the main menu, past the instruction screen.
+	/// </summary>
+	public static GameObject StartRun()
+	{
+		Start ();
+		Run ("click Play", "wait 10", "tap", "wait 20");
+		return GameObject.Find ("Player(Clone)");
+	}
+
+	/// <summary>
+	/// Runs frames with every falling block taken away, so none meets the player unasked.
+	/// </summary>
+	public static void Quiet(int iFrames)
+	{
+		for (int i = 0; i < iFrames; i++) {
+			foreach (Transform block in GameObject.Find ("ObstacleManager(Clone)").transform) {
+				Object.Destroy (block.gameObject);
+			}
+			Run ("wait 1");
+		}
+	}
+
+	/// <summary>
+	/// Runs quiet frames until a block of that name falls.
+	/// </summary>
+	public static GameObject Next(string strName)
+	{
+		GameObject goBlock;
+		while ((goBlock = GameObject.Find (strName)) == null) {
+			Quiet (1);
+		}
+		return goBlock;
+	}
+
+	/// <summary>
+	/// Gives the next block of that name the head colour and puts it on the player.
+	/// </summary>
+	public static Block Drop(string strName, int iHeadColor)
+	{
+		Block block = Next (strName).GetComponent<Block> ();
+		block.SetHeadColor (iHeadColor);
+		block.transform.position = GameObject.Find ("Player(Clone)").transform.position;
+		Run ("wait 1");
+		return block;
+	}
+
+	public static int Count(string strName)
+	{
+		return Scene._listObjects.FindAll (go => go.name == strName && go.activeInHierarchy).Count;
+	}
+
 	public static string Printed()
 	{
 		return mWriter.ToString ();
