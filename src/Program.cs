@@ -96,7 +96,7 @@ public class Program {
 			Frames (1);
 			break;
 		case "touch":
-			Touch (float.Parse (arrWords [1]), float.Parse (arrWords [2]), int.Parse (arrWords [3]));
+			Hold (float.Parse (arrWords [1]), float.Parse (arrWords [2]), int.Parse (arrWords [3]));
 			break;
 		case "key":
 			Input._keyDown = System.Enum.Parse<KeyCode> (arrWords [1]);
@@ -147,11 +147,11 @@ public class Program {
 	/// One finger held at screen pixel x, y (from the bottom left) for the frames given, then lifted
 	/// in one more frame.
 	/// </summary>
-	static void Touch(float fX, float fY, int iFrames)
+	static void Hold(float fX, float fY, int iFrames)
 	{
 		for (int i = 0; i <= iFrames; i++) {
 			TouchPhase phase = i == 0 ? TouchPhase.Began : i < iFrames ? TouchPhase.Stationary : TouchPhase.Ended;
-			Input.touches = new UnityEngine.Touch[] { new UnityEngine.Touch { phase = phase, position = new Vector2 (fX, fY) } };
+			Input.touches = new Touch[] { new Touch { phase = phase, position = new Vector2 (fX, fY) } };
 			Input._bMouseUp = i == iFrames;
 			Frames (1);
 		}
