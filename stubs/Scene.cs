@@ -77,12 +77,14 @@ public class Scene {
 
 		SendToAll (listBehaviours, "LateUpdate");
 
-		// OnDestroy may destroy more, so this runs until nothing due is left.
-		List<(Object, double)> listDue;
-		while ((listDue = mlistDestroys.FindAll (destroy => destroy.Item2 <= mdTime)).Count > 0) {
-			mlistDestroys.RemoveAll (destroy => destroy.Item2 <= mdTime);
-			foreach ((Object, double) destroy in listDue) {
-				Remove (destroy.Item1);
+		// OnDestroy may destroy more; those are added at the end, so this pass reaches them too.
+		for (int i = 0; i < mlistDestroys.Count;) {
+			if (mlistDestroys [i].Item2 <= mdTime) {
+				Object obj = mlistDestroys [i].Item1;
+				mlistDestroys.RemoveAt (i);
+				Remove (obj);
+			} else {
+				i++;
 			}
 		}
 
@@ -120,11 +122,9 @@ public class Scene {
 			if (copy is GameObject) {
 				continue;
 			}
-			for (System.Type type = copy.GetType (); type != null; type = type.BaseType) {
-				foreach (FieldInfo field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (field.GetValue (copy) is Object value && dictCopies.ContainsKey (value)) {
-						field.SetValue (copy, dictCopies [value]);
-					}
+			foreach (FieldInfo field in Fields (copy.GetType ())) {
+				if (field.GetValue (copy) is Object value && dictCopies.ContainsKey (value)) {
+					field.SetValue (copy, dictCopies [value]);
 				}
 			}
 		}
@@ -144,10 +144,8 @@ public class Scene {
 
 		foreach (Component original in goOriginal.mlistComponents) {
 			Component copy = (Component)System.Activator.CreateInstance (original.GetType ());
-			for (System.Type type = original.GetType (); type != null; type = type.BaseType) {
-				foreach (FieldInfo field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					field.SetValue (copy, field.GetValue (original));
-				}
+			foreach (FieldInfo field in Fields (original.GetType ())) {
+				field.SetValue (copy, field.GetValue (original));
 			}
 			goCopy.mlistComponents.Add (copy);
 			dictCopies [original] = copy;
@@ -158,6 +156,18 @@ public class Scene {
 			CopyTree (child.gameObject, dictCopies);
 		}
 		return goCopy;
+	}
+
+	/// <summary>
+	/// Every instance field of the type and its base types.
+	/// </summary>
+	static List<FieldInfo> Fields(System.Type type)
+	{
+		List<FieldInfo> listFields = new List<FieldInfo> ();
+		for (; type != null; type = type.BaseType) {
+			listFields.AddRange (type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+		}
+		return listFields;
 	}
 
 	static void Remove(Object obj)
