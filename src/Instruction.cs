@@ -72,7 +72,6 @@ public class Instruction : MonoBehaviour
 
 	void ContinueGame()
 	{
-		SoundHandler.Instance.PlaySelectSound();
 		UIHandler.ShowScreen("HUDScreen");
 
 		GameManager lGameManager = GameObject.Find ("GameManager").GetComponent<GameManager> ();

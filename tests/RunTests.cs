@@ -10,7 +10,7 @@ public class RunTests {
 		Play.Start ();
 		Assert.Contains ("UnityInteractor: eHIDE_BANNER_AD", Play.Run ("click Play", "tap"));
 		Assert.NotNull (GameObject.Find ("Instruction(Clone)"));
-		Play.Run ("wait 10", "tap");
+		Assert.Single (System.Text.RegularExpressions.Regex.Matches (Play.Run ("wait 10", "tap"), "play once Select"));
 		Assert.Null (GameObject.Find ("Instruction(Clone)"));
 		string strPrinted = Play.Run ("wait 20");
 		Assert.Contains ("UnityInteractor: eSHOW_BANNER_BOTTOM_AD", strPrinted);
@@ -21,7 +21,8 @@ public class RunTests {
 		Assert.NotNull (GameObject.Find ("ObstacleManager(Clone)"));
 
 		Play.Start (true);
-		Play.Run ("click Play", "key Escape", "wait 1");
+		Play.Run ("click Play", "wait 1");
+		Assert.DoesNotContain ("play once Select", Play.Run ("key Escape", "wait 1"));
 		Assert.NotNull (GameObject.Find ("HUDScreen(Clone)"));
 	}
 
