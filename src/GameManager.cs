@@ -17,7 +17,7 @@ public class GameManager : MonoBehaviour {
 	public void LoadGameplayHandler()
 	{
 		// Keeps the instance so UnloadGameplayHandler can destroy it later.
-		mgoGameplayHandler = Instantiate (_goGameplayHandler) as GameObject;
+		mgoGameplayHandler = Instantiate (_goGameplayHandler);
 	}
 
 	public void UnloadGameplayHandler()

@@ -20,8 +20,8 @@ public class GameplayHandler : MonoBehaviour {
 	{
 		gameObject.GetComponent<ScoreHandler> ().SetScore (0);
 
-		mgoPlayer = Instantiate (_goPlayer) as GameObject;
-		mgoObstacleManager = Instantiate (_goObstacleManager) as GameObject;
+		mgoPlayer = Instantiate (_goPlayer);
+		mgoObstacleManager = Instantiate (_goObstacleManager);
 
 		// The player needs this handler to read and write the score.
 		mgoPlayer.GetComponent<Player> ()._goGameplayHandler = gameObject;

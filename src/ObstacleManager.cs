@@ -27,7 +27,7 @@ public class ObstacleManager : MonoBehaviour {
 		// Reference aspect ratio 3:4; wider screens get a larger factor, e.g. 9:16 gives
 		// 0.5625/0.75 = 0.75.
 		mvDefaultRatio = 0.75f;
-		mvCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mvCurrentScreenRatio = (float)Screen.width/Screen.height;
 		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
 		
 		// Spawn range is ±3 units scaled by screen ratio, matching the player's reach.
@@ -81,14 +81,14 @@ public class ObstacleManager : MonoBehaviour {
 		if (gameFactor > 0.15f) {
 			if (Random.Range (0, 10) == 5 && mgoPlayer.GetComponent<Player>().GetPowerUp() != 1) {
 				mbPowerUp = true;
-				goObstacle = Instantiate (_goPowerUp) as GameObject;
+				goObstacle = Instantiate (_goPowerUp);
 				goObstacle.GetComponent<Obstacle>().SetPowerUp();
 			} else {
-				goObstacle = Instantiate (_goObstacle) as GameObject;
+				goObstacle = Instantiate (_goObstacle);
 			}
 		} else {
 
-			goObstacle = Instantiate (_goObstacle) as GameObject;
+			goObstacle = Instantiate (_goObstacle);
 		}
 
 		mvObstaclePos.x = Random.Range(0, mfMaxXpos);

@@ -39,7 +39,7 @@ public class Player : MonoBehaviour {
 		miPowerUp = -1;
 
 		mvDefaultRatio = 0.75f;
-		mvCurrentScreenRatio = (float)Screen.width/(float)Screen.height;
+		mvCurrentScreenRatio = (float)Screen.width/Screen.height;
 		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
 		
 		mfMaxXpos = 3 * mfResolutionFactor;
@@ -188,7 +188,7 @@ public class Player : MonoBehaviour {
 				// must match next.
 				SetPlayerColor(col.gameObject.GetComponent<Block> ().GetTailColor ());
 
-				GameObject goBlast = Instantiate(_goBlastParticle, col.transform.position, col.transform.rotation) as GameObject;
+				GameObject goBlast = Instantiate(_goBlastParticle, col.transform.position, col.transform.rotation);
 				
 				goBlast.GetComponent<ParticleRenderer>().materials[0].SetColor("_TintColor",gameObject.GetComponent<Block>()._arrColors[col.gameObject.GetComponent<Block>().GetHeadColor()]);
 
@@ -217,7 +217,7 @@ public class Player : MonoBehaviour {
 			SetPlayerColor(col.gameObject.GetComponent<Block> ().GetTailColor ());
 			
 			
-			GameObject goBlast = Instantiate(_goBlastParticle, col.transform.position, col.transform.rotation) as GameObject;
+			GameObject goBlast = Instantiate(_goBlastParticle, col.transform.position, col.transform.rotation);
 			
 			goBlast.GetComponent<ParticleRenderer>().materials[0].SetColor("_TintColor",gameObject.GetComponent<Block>()._arrColors[col.gameObject.GetComponent<Block>().GetHeadColor()]);
 			
@@ -294,7 +294,7 @@ public class Player : MonoBehaviour {
 
 		ShakeCamera ();
 
-		GameObject goBlast = Instantiate(_goBlastParticle, transform.position, transform.rotation) as GameObject;
+		GameObject goBlast = Instantiate(_goBlastParticle, transform.position, transform.rotation);
 		goBlast.GetComponent<ParticleRenderer>().materials[0].SetColor("_TintColor",gameObject.GetComponent<Block>()._arrColors[gameObject.GetComponent<Block>().GetHeadColor()]);
 
 		// destroy delay
@@ -311,8 +311,6 @@ public class Player : MonoBehaviour {
 	void ShakeCamera()
 	{
 		GameObject cameraObject = Camera.main.gameObject;
-		
-		Vector3 oldPos = cameraObject.transform.position;
 		
 		// Shakes the main camera by 0.2 units on each axis for half a second.
 		iTween.ShakePosition(cameraObject, new Vector3(0.2f, 0.2f, 0.2f), 0.5f);

@@ -26,7 +26,7 @@ public class UIHandler : MonoBehaviour {
 
 		foreach (GameObject goScreen in mInstance._arrScreens) {
 			if (goScreen.name == strName) {
-				mInstance.mgoScreen = Instantiate (goScreen) as GameObject;
+				mInstance.mgoScreen = Instantiate (goScreen);
 			}
 		}
 	}
