@@ -15,8 +15,8 @@ public class ObstacleManager : MonoBehaviour {
 	bool mbPause;
 
 	float mfMaxXpos;
-	float mvDefaultRatio;
-	float mvCurrentScreenRatio;
+	float mfDefaultRatio;
+	float mfCurrentScreenRatio;
 	float mfResolutionFactor;
 	
 	Vector3 mvObjPos;
@@ -26,9 +26,9 @@ public class ObstacleManager : MonoBehaviour {
 	void Start () {
 		// Reference aspect ratio 3:4; wider screens get a larger factor, e.g. 9:16 gives
 		// 0.5625/0.75 = 0.75.
-		mvDefaultRatio = 0.75f;
-		mvCurrentScreenRatio = (float)Screen.width/Screen.height;
-		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
+		mfDefaultRatio = 0.75f;
+		mfCurrentScreenRatio = (float)Screen.width/Screen.height;
+		mfResolutionFactor = mfCurrentScreenRatio/mfDefaultRatio;
 		
 		// Spawn range is ±3 units scaled by screen ratio, matching the player's reach.
 		mfMaxXpos = 3f * mfResolutionFactor;
@@ -73,14 +73,14 @@ public class ObstacleManager : MonoBehaviour {
 			gameFactor = 0.6f;		
 		}
 
-		bool mbPowerUp = false;
+		bool bPowerUp = false;
 
 		GameObject goObstacle = null;
 		// Power-ups appear only above score 15, with about a one-in-ten chance, and never while
 		// the player already has one.
 		if (gameFactor > 0.15f) {
 			if (Random.Range (0, 10) == 5 && mgoPlayer.GetComponent<Player>().GetPowerUp() != 1) {
-				mbPowerUp = true;
+				bPowerUp = true;
 				goObstacle = Instantiate (_goPowerUp);
 				goObstacle.GetComponent<Obstacle>().SetPowerUp();
 			} else {
@@ -113,11 +113,11 @@ public class ObstacleManager : MonoBehaviour {
 	
 		// About one block in three is given a head matching the player's tail so a catchable block
 		// appears regularly.
-		if (Random.Range (0, 3) == 1 && mgoPlayer!=null && !mbPowerUp) {
+		if (Random.Range (0, 3) == 1 && mgoPlayer!=null && !bPowerUp) {
 			iHeadColor = mgoPlayer.GetComponent<Block> ().GetTailColor ();	
 			
 			goObstacle.GetComponent<Block> ().SetHeadColor (mgoPlayer.GetComponent<Block> ().GetTailColor());
-		} else if (!mbPowerUp) {
+		} else if (!bPowerUp) {
 
 			// Index 0 is excluded here; ranges start at 1.
 			iHeadColor = Random.Range (1, iMaxColor);
@@ -144,16 +144,16 @@ public class ObstacleManager : MonoBehaviour {
 	{
 		mbPause = val;
 
-		foreach (Transform go in transform) {
+		foreach (Transform trObstacle in transform) {
 
 			// Velocity must be stored before going kinematic and restored after leaving it, or the
 			// block resumes at the wrong speed.
 			if(val){
-				go.gameObject.GetComponent<Obstacle>().StorePrevVelocity();
-				go.GetComponent<Rigidbody2D>().isKinematic = val;
+				trObstacle.gameObject.GetComponent<Obstacle>().StorePrevVelocity();
+				trObstacle.GetComponent<Rigidbody2D>().isKinematic = val;
 			}else{
-				go.GetComponent<Rigidbody2D>().isKinematic = val;
-				go.gameObject.GetComponent<Obstacle>().SetVelocity();
+				trObstacle.GetComponent<Rigidbody2D>().isKinematic = val;
+				trObstacle.gameObject.GetComponent<Obstacle>().SetVelocity();
 			}
 		}
 	}

@@ -18,8 +18,8 @@ public class Player : MonoBehaviour {
 	public GameObject _goHUDScreen;
 
 	float mfMaxXpos;
-	float mvDefaultRatio;
-	float mvCurrentScreenRatio;
+	float mfDefaultRatio;
+	float mfCurrentScreenRatio;
 	float mfResolutionFactor;
 
 	float mfPowerUpTime;
@@ -38,9 +38,9 @@ public class Player : MonoBehaviour {
 		// -1 means no power-up; 1 means active.
 		miPowerUp = -1;
 
-		mvDefaultRatio = 0.75f;
-		mvCurrentScreenRatio = (float)Screen.width/Screen.height;
-		mfResolutionFactor = mvCurrentScreenRatio/mvDefaultRatio;
+		mfDefaultRatio = 0.75f;
+		mfCurrentScreenRatio = (float)Screen.width/Screen.height;
+		mfResolutionFactor = mfCurrentScreenRatio/mfDefaultRatio;
 		
 		mfMaxXpos = 3 * mfResolutionFactor;
 		
@@ -143,10 +143,10 @@ public class Player : MonoBehaviour {
 	{
 		mbPause = val;
 
-		GameObject goObstacleMulti = GameObject.Find ("ObstacleManager(Clone)");
+		GameObject goObstacleManager = GameObject.Find ("ObstacleManager(Clone)");
 
-		if (goObstacleMulti != null) {		
-			goObstacleMulti.GetComponent<ObstacleManager> ().PauseObstacles (val);
+		if (goObstacleManager != null) {		
+			goObstacleManager.GetComponent<ObstacleManager> ().PauseObstacles (val);
 		}
 
 	}
