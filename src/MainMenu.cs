@@ -91,7 +91,7 @@ public class MainMenu : MonoBehaviour
 		}
 
 		//For Hardware Back Button Support
-		if (Input.GetKeyDown (KeyCode.Escape) && Input.GetKeyDown (KeyCode.Escape))
+		if (Input.GetKeyDown (KeyCode.Escape))
 		{
 			// The first back press sends a quit request with a random "0" or "1" argument
 			// (Random.Range on ints excludes 2); every later press quits the app.
